@@ -1,0 +1,5 @@
+namespace ProveConnect.Core.Service {
+    public interface IDatabaseModel {
+        int Id { get; set; }
+    }
+}
