@@ -1,5 +1,5 @@
 using Jose;
-using Security.Cryptography;
+using Jose.keys;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

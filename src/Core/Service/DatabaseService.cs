@@ -15,7 +15,7 @@ namespace ProveConnect.Core.Service
         /// <summary>
         /// One database file shared by all callers, and the lock serialises every access to it.
         /// </summary>
-        private static readonly LiteDatabase Database = new LiteDatabase(Path.Combine(BasePath, "Prove.db"));
+        private static readonly LiteDatabase Database = new LiteDatabase(Path.Combine(Directory.CreateDirectory(BasePath).FullName, "Prove.db"));
         private static readonly object _lock = new object();
 
         public static void Update<TModel>(TModel model) where TModel : IDatabaseModel
@@ -57,7 +57,7 @@ namespace ProveConnect.Core.Service
                 // Removes every document whose Id matches the given model's Id.
                 Database
                 .GetCollection<TModel>(typeof(TModel).Name)
-                .Delete(x => x.Id == model.Id);
+                .DeleteMany(x => x.Id == model.Id);
             }
         }
     }
