@@ -1,6 +1,10 @@
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Input;
 using ProveConnect.Core;
 using ProveConnect.Core.Message;
 using ProveConnect.Core.Service;
+using ProveConnect.Model;
 
 namespace ProveConnect.ViewModel
 {
@@ -16,6 +20,9 @@ namespace ProveConnect.ViewModel
         private bool _showLicenseValidationDialog;
         private bool _showAboutDialog;
         private bool _showSupportDialog;
+        private ICommand _closeDialogCommand;
+        private ICommand _editPortCommand;
+        private ICommand _validateLicenseCommand;
 
         public DialogHostViewModel()
         {
@@ -106,6 +113,45 @@ namespace ProveConnect.ViewModel
                 _showSupportDialog = value;
                 NotifyPropertyChanged(nameof(ShowSupportDialog));
             }
+        }
+
+        public ICommand CloseDialogCommand => _closeDialogCommand ?? (_closeDialogCommand = new CommandHandler(CloseDialogAction, true));
+
+        private void CloseDialogAction(object parameter)
+        {
+            EventBus.Instance.Publish(new ShowDialogMessage(DialogHostState.None));
+        }
+
+        /// <summary>
+        /// The "yes" of the configure-port dialog: the port box becomes editable.
+        /// </summary>
+        public ICommand EditPortCommand => _editPortCommand ?? (_editPortCommand = new CommandHandler(EditPortAction, true));
+
+        private void EditPortAction(object parameter)
+        {
+            EventBus.Instance.Publish(new EditPortMessage { CanEdit = true });
+            CloseDialogAction(parameter);
+        }
+
+        /// <summary>
+        /// Stores the entered licence text and checks it again; only a valid licence closes the
+        /// dialogs and starts the server, with a ping off the UI thread.
+        /// </summary>
+        public ICommand ValidateLicenseCommand => _validateLicenseCommand ?? (_validateLicenseCommand = new CommandHandler(ValidateLicenseAction, true));
+
+        private void ValidateLicenseAction(object parameter)
+        {
+            var configurationModel = DatabaseService.GetCollection<ConfigurationModel>().FirstOrDefault();
+            configurationModel.LicenseString = parameter as string;
+            DatabaseService.Update(configurationModel);
+
+            if (NetworkService.Instance.NeedsLicenseValidation())
+            {
+                return;
+            }
+
+            CloseDialogAction(parameter);
+            Task.Run(() => App.Ping());
         }
 
         public void Handle(NetworkStatusMessage networkStatusMessage)
