@@ -12,7 +12,7 @@ namespace ProveConnect.ViewModel
     /// Edits the listening port and the audit log folder, writing both to the single stored
     /// configuration record.
     /// </summary>
-    public class ConfigurationViewModel : ViewModelBase, ISubscribe<EditPortMessage>, ISubscribe<PortTextBoxLostFocus>
+    public class ConfigurationViewModel : ViewModelBase, ISubscribe<EditPortMessage>, ISubscribe<PortTextBoxLostFocus>, ISubscribe<IncrementUpcountingNumberMessage>
     {
         private const int MaxPortNumber = 65535;
         /// <summary>
@@ -178,5 +178,20 @@ namespace ProveConnect.ViewModel
         public void Handle(EditPortMessage message) => PortTextBoxIsReadonly = !message.CanEdit;
 
         public void Handle(PortTextBoxLostFocus message) => PortTextBoxIsReadonly = true;
+
+        /// <summary>
+        /// Advances the stored "[No]" counter once per measurement.
+        /// </summary>
+        public void Handle(IncrementUpcountingNumberMessage message)
+        {
+            var configurationModel = DatabaseService.GetCollection<ConfigurationModel>().FirstOrDefault();
+            if (configurationModel == null)
+            {
+                return;
+            }
+
+            configurationModel.UpCountingNumber++;
+            DatabaseService.Update(configurationModel);
+        }
     }
 }

@@ -1,6 +1,6 @@
 namespace ProveConnect.Core.Message {
     /// <summary>
-    /// Sent from client ViewModel when valid edit of port number is confirmed
+    /// Sent after each measurement with a serial number, so the "[No]" counter advances
     /// </summary>
     public class IncrementUpcountingNumberMessage {
 
