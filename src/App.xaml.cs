@@ -12,12 +12,14 @@ namespace ProveConnect
         private Timer _pingTimer;
 
         /// <summary>
-        /// The first ping, off the UI thread, starts the network service; the later ones restart a
-        /// stopped server and keep the status bar and activity notes in step with the network.
+        /// The window and its view models come first, so they hear the first ping. That ping, off
+        /// the UI thread, starts the network service; the later ones restart a stopped server and
+        /// keep the status bar and activity notes in step with the network.
         /// </summary>
         protected override void OnStartup(StartupEventArgs e)
         {
             base.OnStartup(e);
+            new MainWindow().Show();
             _pingTimer = new Timer(_ => Ping(), null, TimeSpan.Zero, PingInterval);
         }
 
