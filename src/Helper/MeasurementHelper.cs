@@ -98,7 +98,7 @@ namespace ProveConnect.Helper
 
             // A measurement without a serial number is logged as a failed processing and goes no
             // further.
-            if (measurement.SerialNumber == string.Empty)
+            if (string.IsNullOrEmpty(measurement.SerialNumber))
             {
                 AuditLogHelper.WriteToAuditLogFile( AuditLogHelper.CreateAuditLogEntry( receivedXmlFilename, measurement.SerialNumber, FileAction.Processed.ToString(), false, filename + ".csv", measurement.MeasurementTypeString ) );
                 return;
