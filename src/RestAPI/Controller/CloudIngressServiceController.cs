@@ -55,13 +55,13 @@ namespace ProveConnect.RestAPI.Controller
             var proveIp = request.RemoteEndPoint.Address.ToString();
             var localIp = request.LocalEndPoint.Address.ToString();
             var activityLog = DatabaseService.GetCollection<ActivityLogModel>()
-                .FirstOrDefault(x => x.SerialNumber == serialNumber && x.ConnectedLocalIp == localIp);
-            var isNew = activityLog == null;
-            activityLog = activityLog ?? new ActivityLogModel { SerialNumber = serialNumber, ConnectedLocalIp = localIp };
+                                  .FirstOrDefault(x => x.SerialNumber == serialNumber && x.ConnectedLocalIp == localIp)
+                              ?? new ActivityLogModel { SerialNumber = serialNumber, ConnectedLocalIp = localIp };
             activityLog.ProveIp = proveIp;
             activityLog.ConnectionTimeStamp = DateTime.Now;
             activityLog.ConnectionInformation = string.Empty;
-            if (isNew)
+            // The database gives a stored entry its Id, so Id 0 is an entry not yet stored.
+            if (activityLog.Id == 0)
             {
                 DatabaseService.Insert(activityLog);
             }
