@@ -21,13 +21,14 @@ namespace ProveConnect.ViewModel
 
         private ObservableCollection<ActivityLogModel> _activityLogs =
             new ObservableCollection<ActivityLogModel>();
+        private readonly object _activityLogsLock = new object();
         public ActivityViewModel()
         {
             EventBus.Instance.Register(this);
 
             // Lets the collection be changed from non-UI threads, since change messages may arrive
-            // on any thread.
-            BindingOperations.EnableCollectionSynchronization(ActivityLogs, new object());
+            // on any thread; every change holds the same lock.
+            BindingOperations.EnableCollectionSynchronization(ActivityLogs, _activityLogsLock);
 
             foreach (var activityLog in DatabaseService.GetCollection<ActivityLogModel>())
             {
@@ -86,13 +87,16 @@ namespace ProveConnect.ViewModel
         {
             try
             {
-                ActivityLogs.Clear();
-                foreach (var activityLog in DatabaseService.GetCollection<ActivityLogModel>())
+                lock (_activityLogsLock)
                 {
-                    ActivityLogs.Add(activityLog);
-                }
+                    ActivityLogs.Clear();
+                    foreach (var activityLog in DatabaseService.GetCollection<ActivityLogModel>())
+                    {
+                        ActivityLogs.Add(activityLog);
+                    }
 
-                CheckActivityLogs();
+                    CheckActivityLogs();
+                }
             }
             catch (Exception exception)
             {

@@ -16,10 +16,11 @@ namespace ProveConnect.ViewModel
         private ObservableCollection<AuditLogModel> _auditLogs = new ObservableCollection<AuditLogModel>
         {
         };
+        private readonly object _auditLogsLock = new object();
 
         public AuditLogViewModel()
         {
-            BindingOperations.EnableCollectionSynchronization(AuditLogs, new object());
+            BindingOperations.EnableCollectionSynchronization(AuditLogs, _auditLogsLock);
 
             foreach (var auditLog in DatabaseService.GetCollection<AuditLogModel>())
             {
@@ -49,7 +50,10 @@ namespace ProveConnect.ViewModel
         /// </summary>
         public void Handle(AuditLogChangedMessage message)
         {
-            AuditLogs.Add(message.NewAuditLog);
+            lock (_auditLogsLock)
+            {
+                AuditLogs.Add(message.NewAuditLog);
+            }
         }
     }
 }

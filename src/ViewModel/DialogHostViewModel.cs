@@ -211,11 +211,11 @@ namespace ProveConnect.ViewModel
                 case DialogHostState.SupportDialog:
                     ShowSupportDialog = true;
                     break;
-                // None closes every dialog; the port error flag is cleared first, while the
-                // license flag may still block it.
+                // None closes every dialog; the license flag is cleared first, since while it is
+                // set it blocks clearing the port error flag.
                 case DialogHostState.None:
-                    ShowPortErrorDialog = false;
                     ShowLicenseValidationDialog = false;
+                    ShowPortErrorDialog = false;
                     ShowConfigurePortDialog = false;
                     ShowAboutDialog = false;
                     ShowSupportDialog = false;

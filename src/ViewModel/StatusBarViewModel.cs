@@ -133,9 +133,10 @@ namespace ProveConnect.ViewModel
 
                             if (selectedIpWasRemoved)
                             {
-                                // The queued removal has not yet run here, so this may pick the
-                                // same address that is being removed.
-                                SelectedIp = ActiveIps.FirstOrDefault();
+                                // The queued removal has not yet run here, so the pick is limited
+                                // to addresses that are still bound, or else the first new one.
+                                SelectedIp = ActiveIps.FirstOrDefault(x => message.BoundIps.Any(y => y.Ip.Equals(x.Ip)))
+                                             ?? message.BoundIps.FirstOrDefault();
                             }
 
                         }

@@ -108,7 +108,7 @@ namespace ProveConnect.ViewModel
                         process.Start();
                         process.WaitForExit();
                     }
-                });
+                }).ContinueWith(task => Console.WriteLine(task.Exception), TaskContinuationOptions.OnlyOnFaulted);
             }
             catch (Exception exception)
             {
