@@ -46,12 +46,12 @@ namespace ProveConnect.Core.Parser
             XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
             ns.Add("", "");
             XmlSerializer serializer = new XmlSerializer(typeof(AnIML));
-            // The writer must be closed before PostPrecessAnIML reloads the file; if Serialize
-            // throws, the writer is never closed and the file stays open.
-            TextWriter writer = new StreamWriter(@animlPath);
-            serializer.Serialize(writer, aNIMl, ns);
-
-            writer.Close();
+            // The writer must be closed before PostPrecessAnIML reloads the file, also when
+            // Serialize throws.
+            using (TextWriter writer = new StreamWriter(@animlPath))
+            {
+                serializer.Serialize(writer, aNIMl, ns);
+            }
 
             PostPrecessAnIML(animlPath);
         }

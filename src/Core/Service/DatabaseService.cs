@@ -1,6 +1,7 @@
 using LiteDB;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Linq.Expressions;
 
 namespace ProveConnect.Core.Service
@@ -36,7 +37,8 @@ namespace ProveConnect.Core.Service
             {
                 return Database
                     .GetCollection<TModel>(typeof(TModel).Name)
-                    .FindAll();
+                    .FindAll()
+                    .ToList();
             }
         }
 

@@ -94,6 +94,8 @@ namespace ProveConnect.Core.Service
             {
                 return;
             }
+            // An earlier server that failed to listen is released before it is replaced.
+            StopServer();
             // The wildcard prefix listens on all interfaces, so every local address can be probed
             // later.
             WebServer = new WebServer($"http://*:{_port}/", RoutingStrategy.Regex);
