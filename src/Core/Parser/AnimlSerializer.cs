@@ -39,28 +39,28 @@ namespace ProveConnect.Core.Parser
         /// </summary>
         public void SerializeAnIML(ConcMeasResult measurement, string animlPath)
         {            
-            AnIML aNIMl = MeasurementtoAnIML(measurement);
+            AnIML anIml = MeasurementToAnIML(measurement);
 
             // Mapping the empty prefix to the empty namespace stops XmlSerializer from adding its
             // default xsi and xsd declarations to the root.
             XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
             ns.Add("", "");
             XmlSerializer serializer = new XmlSerializer(typeof(AnIML));
-            // The writer must be closed before PostPrecessAnIML reloads the file, also when
+            // The writer must be closed before PostProcessAnIML reloads the file, also when
             // Serialize throws.
-            using (TextWriter writer = new StreamWriter(@animlPath))
+            using (TextWriter writer = new StreamWriter(animlPath))
             {
-                serializer.Serialize(writer, aNIMl, ns);
+                serializer.Serialize(writer, anIml, ns);
             }
 
-            PostPrecessAnIML(animlPath);
+            PostProcessAnIML(animlPath);
         }
 
         /// <summary>
         /// Reloads the file just written, strips namespace declarations and prefixes, then puts the
         /// AnIML namespace back as a default namespace with a version attribute.
         /// </summary>
-        private void PostPrecessAnIML(string animlPath)
+        private void PostProcessAnIML(string animlPath)
         {
             // XmlSerializer has given the root the AnIML namespace under a generated prefix, which
             // is why the string replace below looks for xmlns:q1.
@@ -81,24 +81,24 @@ namespace ProveConnect.Core.Parser
             // before the text is parsed again.
             text = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + Environment.NewLine + text;
 
-            System.Xml.XmlDocument xdoc1 = new System.Xml.XmlDocument();
+            System.Xml.XmlDocument xmlDocument = new System.Xml.XmlDocument();
             // Parsing again here fails on malformed text, so a broken replace throws instead of
             // being written to disk.
-            xdoc1.LoadXml(text);
+            xmlDocument.LoadXml(text);
 
-            xdoc1.Save(animlPath);
+            xmlDocument.Save(animlPath);
         }
 
         /// <summary>
         /// The AnIML document holds two top-level sets, one of samples and one of experimental
         /// steps.
         /// </summary>
-        private AnIML MeasurementtoAnIML(ConcMeasResult measurement)
+        private AnIML MeasurementToAnIML(ConcMeasResult measurement)
         {
-            AnIML aNIml = new AnIML();
-            aNIml.SampleSet = SetupSampleSet(measurement);
-            aNIml.ExperimentalStepSet = SetupExperimentalStepSet(measurement);
-            return aNIml;
+            AnIML anIml = new AnIML();
+            anIml.SampleSet = SetupSampleSet(measurement);
+            anIml.ExperimentalStepSet = SetupExperimentalStepSet(measurement);
+            return anIml;
         }
 
         /// <summary>

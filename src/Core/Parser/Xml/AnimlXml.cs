@@ -5,7 +5,7 @@ namespace ProveConnect.Core.Parser.Xml
 {
     /// <summary>
     /// Only the root element carries the AnIML namespace; child types declare none, and
-    /// PostPrecessAnIML strips the namespaces before writing.
+    /// PostProcessAnIML strips the namespaces before writing.
     /// </summary>
     [XmlRoot(Namespace = "urn:org:astm:animl:schema:core:draft:0.90", ElementName = "AnIML", IsNullable = true)]
     public class AnIML
