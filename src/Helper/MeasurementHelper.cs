@@ -31,12 +31,12 @@ namespace ProveConnect.Helper
             // parsing the XML; the result is empty when the tag is missing.
             if ( xmlContent.Contains( resultClassTag ) )
             {
-                var forwardValue = xmlContent.IndexOf( resultClassTag, StringComparison.Ordinal );
-                var emptyString  = xmlContent.Substring( forwardValue + resultClassTag.Length );
+                var tagIndex     = xmlContent.IndexOf( resultClassTag, StringComparison.Ordinal );
+                var textAfterTag = xmlContent.Substring( tagIndex + resultClassTag.Length );
 
-                for ( var i = 0; i < emptyString.Length; i++ )
+                for ( var i = 0; i < textAfterTag.Length; i++ )
                 {
-                    var c = emptyString[ i ];
+                    var c = textAfterTag[ i ];
                     if ( c == '<' )
                         break;
                     resultClass += c;
@@ -44,7 +44,7 @@ namespace ProveConnect.Helper
             }
 
             var xmlPath = ConfigurationHelper.GetXmlFolderPath( serialNumber );
-            _filename = ConfigurationHelper.GetFilenameTemplate( serialNumber, resultClass ); ;
+            _filename = ConfigurationHelper.GetFilenameTemplate( serialNumber, resultClass );
 
             // Without a template the received name minus its extension is used.
             if ( _filename == string.Empty )
@@ -168,7 +168,7 @@ namespace ProveConnect.Helper
         /// </summary>
         private static MeasurementModel DeserializeXml( string xmlString, string receivedXmlFilename, string processedXmlPath )
         {
-            string filename = System.IO.Path.GetFileName( processedXmlPath );
+            string filename = Path.GetFileName( processedXmlPath );
             var xmlModel = new MeasurementModel();
             try
             {

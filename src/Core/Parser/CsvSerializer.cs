@@ -146,7 +146,7 @@ namespace ProveConnect.Core.Parser
                 Method method = GetMethodInfo(measurement.ResultHeader.MethodNr);
 
                 var header = "timeStamp;methodNr;methodName;ItemNo;pathLength;resultClass;resultNr;sampleId;userId;mode";
-                var resultMesValues = string.Empty;
+                var resultMeasValues = string.Empty;
 
                 int count = 0;
                 // Adds one wavelength/measValue column pair per wavelength. Missing values are
@@ -161,7 +161,7 @@ namespace ProveConnect.Core.Parser
                     }
                     header += ";wavelength;measValue";
 
-                    resultMesValues += ";" + wavelength + ";" + measValue;
+                    resultMeasValues += ";" + wavelength + ";" + measValue;
                     count++;
                 }
 
@@ -177,7 +177,7 @@ namespace ProveConnect.Core.Parser
                 writer.Write("{0};", measurement.ResultHeader.UserId);
                 // No semicolon follows mode, because the pairs string already starts with one.
                 writer.Write(measurement.Mode);
-                writer.WriteLine(resultMesValues);
+                writer.WriteLine(resultMeasValues);
             }
         }
 
